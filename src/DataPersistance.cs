@@ -76,6 +76,18 @@ public class DataPersistance {
 	    PlayerPrefs.SetInt("currentLevel"+conf.MaxPlayerNo, conf.currentGameLevel);
 	    // screenId has no suffix, so all players share one value.
 	    PlayerPrefs.SetInt("screenId", conf.screenID);
+	    // These keys have no suffix either, and LoadInfo reads them under the same names.
+	    PlayerPrefs.SetInt("startTime2", conf.startTime2);
+	    PlayerPrefs.SetInt("maxLevel", conf.maxLevel);
+	    PlayerPrefs.SetFloat("difficultyLevel", conf.difficultyLevel);
+	    PlayerPrefs.SetFloat("fxLevel", conf.fxLevel);
+	    PlayerPrefs.SetFloat("volumeLevel", conf.volumeLevel);
+	    PlayerPrefs.SetInt("Minute", conf.Minute);
+	    PlayerPrefs.SetInt("second", conf.second);
+	    PlayerPrefs.SetFloat("timeLeft", conf.timeLeft);
+	    PlayerPrefs.SetInt("toggleBool1", conf.toggleBool1);
+	    PlayerPrefs.SetInt("toggleBool2", conf.toggleBool2);
+	    PlayerPrefs.SetInt("CurrentPlayer", conf.CurrentPlayer);
 	}
     
     public GameConfig LoadInfo() {
@@ -88,8 +100,7 @@ public class DataPersistance {
 	    gameConfig.totalMoves = PlayerPrefs.GetInt("totalMoves"+gameConfig.MaxPlayerNo);
 		gameConfig.startTime1 = PlayerPrefs.GetInt("startTime1"+gameConfig.MaxPlayerNo);
 	    gameConfig.currentGameLevel = PlayerPrefs.GetInt("currentLevel"+gameConfig.MaxPlayerNo);
-		// From here on the keys are unsuffixed and shared. A key never written reads back as 0 and
-		// replaces constructor defaults such as maxLevel = 1.
+		// From here on the keys are unsuffixed and shared, as SaveInfo writes them.
 		gameConfig.startTime2 = PlayerPrefs.GetInt("startTime2");
 	    gameConfig.maxLevel = PlayerPrefs.GetInt("maxLevel");
 	    gameConfig.difficultyLevel = PlayerPrefs.GetFloat("difficultyLevel");

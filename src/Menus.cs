@@ -925,9 +925,9 @@ public class Menus : MonoBehaviour
 
 			if(GUI.Button(singleStartButt, string.Empty, GUI.skin.GetStyle("STARTBUTTON")))
 			{
-				// The race scene is expected to read the values stored under LapCount,
+				// The race scene is expected to read the values stored under "Lap count",
 				// OpponentCount and GridPosition.
-				float lapCount = PlayerPrefs.GetFloat("LapCount");
+				PlayerPrefs.SetFloat("Lap count", laps);
 				Application.LoadLevel("Keimola_with_AI");
 			}
 
@@ -938,7 +938,7 @@ public class Menus : MonoBehaviour
 				lapnumber = laps.ToString();
 				// Stored on every change, so the last value chosen survives even if Start is never
 				// pressed.
-				PlayerPrefs.SetFloat("LapCount", laps);
+				PlayerPrefs.SetFloat("Lap count", laps);
 			}
 
 			GUI.Label(lapArea, lapnumber, GUI.skin.GetStyle("LAPAREA"));
@@ -947,7 +947,7 @@ public class Menus : MonoBehaviour
 			{
 				laps = laps + 1;
 				lapnumber = laps.ToString();
-				PlayerPrefs.SetFloat("LapCount", laps);
+				PlayerPrefs.SetFloat("Lap count", laps);
 			}
 
 			// Opponent count selection
@@ -990,8 +990,8 @@ public class Menus : MonoBehaviour
 	void CreateXML()
 	{
 		StreamWriter writer;
-		// Path parts are joined with a backslash.
-		FileInfo t = new FileInfo(_ConfigFileLocation + "\\" + _ConfigFileName);
+		// The location already ends in "/".
+		FileInfo t = new FileInfo(_ConfigFileLocation + _ConfigFileName);
 
 		if(!t.Exists)
 		{
@@ -1027,7 +1027,7 @@ public class Menus : MonoBehaviour
 	void LoadMainXML()
 	{
 		// The whole layout file is read into _maindata, which DeserializeObject then parses.
-		StreamReader reader = System.IO.File.OpenText(_FileLocation + "\\" + _FileName);
+		StreamReader reader = System.IO.File.OpenText(_FileLocation + _FileName);
 
 		string runthis = reader.ReadToEnd();
 		reader.Close();
@@ -1040,7 +1040,7 @@ public class Menus : MonoBehaviour
 	// Load the config file contents into a string that can be used 
 	void LoadConfigXML()
 	{
-		StreamReader reader = System.IO.File.OpenText(_ConfigFileLocation + "\\" + _ConfigFileName);
+		StreamReader reader = System.IO.File.OpenText(_ConfigFileLocation + _ConfigFileName);
 		
 		string runsave = reader.ReadToEnd();
 		reader.Close();
