@@ -108,7 +108,7 @@ public class JFinish : MonoBehaviour {
 
 	/// <summary>
 	/// Formats seconds as m:ss.ss; for example, 75.5 gives 1:15.50. The zero pad keeps two digits
-	/// before the point.
+	/// before the point once the seconds are rounded.
 	/// </summary>
 	string FmtTime (float t) {
 		float f = Mathf.Repeat (t, 60);
@@ -116,7 +116,7 @@ public class JFinish : MonoBehaviour {
 		string s = "";
 		s += i;
 		s += ":";
-		if (f < 10) {
+		if (f.ToString("f2").Length < 5) {
 			s += "0";
 		}
 		s += f.ToString("f2");

@@ -87,10 +87,10 @@ public class Menus : MonoBehaviour
 	/// </summary>
 	float lineSize = 45;
 	/// <summary>
-	/// Index into filenames used by the Load button. The value must be below filenames.Count when
-	/// Load is pressed, or loadProfile indexes past the list.
+	/// Index into filenames used by the Load button. It starts at the first profile, the one
+	/// plrProfile shows on startup.
 	/// </summary>
-	public int profileGridInt = 10;
+	public int profileGridInt = 0;
 	public string plrName, plrNick, plrNationality, plrRacesDone, plrLapsDone, plrWins; 
 	string element, plrProfileName;
 

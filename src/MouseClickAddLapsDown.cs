@@ -20,6 +20,7 @@ public class MouseClickAddLapsDown : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
+		lapcount = PlayerPrefs.GetFloat ("Lap count", lapcount);
 		lapnumber.text = lapcount.ToString ();
 
 	}
@@ -48,10 +49,10 @@ public class MouseClickAddLapsDown : MonoBehaviour
 	void OnMouseUp () 
 	{
 
+		renderer.material.mainTexture = LapDownOnTex;
 		// Keeps the count at 1 or above.
 		if (lapcount > 1)
 		{
-		renderer.material.mainTexture = LapDownOnTex;
 		lapcount -=1;
 		lapnumber.text = lapcount.ToString ();
 		      PlayerPrefs.SetFloat("Lap count",lapcount);
@@ -62,8 +63,8 @@ public class MouseClickAddLapsDown : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-	// Re-read every frame to pick up presses on the plus button. A missing key reads as 0.
-	lapcount = PlayerPrefs.GetFloat ("Lap count");
+	// Re-read every frame to pick up presses on the plus button. A missing key keeps the field.
+	lapcount = PlayerPrefs.GetFloat ("Lap count", lapcount);
 	}
 
 }

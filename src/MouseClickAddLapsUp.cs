@@ -19,6 +19,7 @@ public class MouseClickAddLapsUp : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
+		lapcount = PlayerPrefs.GetFloat ("Lap count", lapcount);
 		lapnumber.text = lapcount.ToString ();
 
 	}
@@ -58,7 +59,8 @@ public class MouseClickAddLapsUp : MonoBehaviour
 	void Update ()
 	{
 	// Re-read every frame, so the field follows changes made by the minus button or other scripts.
-	lapcount = PlayerPrefs.GetFloat ("Lap count");
+	// A missing key keeps the field.
+	lapcount = PlayerPrefs.GetFloat ("Lap count", lapcount);
 	}
 
 }

@@ -36,8 +36,8 @@ public class MouseOverRace : MonoBehaviour
 	{
 
 		renderer.material.mainTexture = PlayOnTex;
-		// Written before LoadLevel, replacing whatever the lap buttons chose with 10.
-		PlayerPrefs.SetFloat("Lap count",10);
+		// Keeps the count the lap buttons chose; 10 only when none is stored.
+		PlayerPrefs.SetFloat("Lap count",PlayerPrefs.GetFloat("Lap count",10));
 		       Application.LoadLevel ("Keimola_with_AI");
 	}	
 }

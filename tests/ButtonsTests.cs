@@ -46,8 +46,8 @@ public class ButtonsTests : Scene {
 	[Fact]
 	public void EveryButton_SwapsTexturesPlaysSoundsAndShowsHints () {
 		MonoBehaviour[] buttons = { Button<MouseClickAddLapsDown> (), Button<MouseClickAddLapsUp> (), Button<MouseOver1Player> (), Button<MouseOver2Player> (), Button<MouseOverArrowLeft> (), Button<MouseOverArrowRight> (), Button<MouseOverBackMP> (), Button<MouseOverBackOP> (), Button<MouseOverBackPS> (), Button<MouseOverBackRM> (), Button<MouseOverExit> (), Button<MouseOverOptions> (), Button<MouseOverPractise> (), Button<MouseOverPractisePlay> (), Button<MouseOverProfile> (), Button<MouseOverRace> () };
-		// The minus button takes its up look only while it can still lower the count.
-		PlayerPrefs.SetFloat ("Lap count", 2);
+		// The minus button takes its up look even when the count can go no lower.
+		PlayerPrefs.SetFloat ("Lap count", 1);
 		int hints = 0;
 		foreach (MonoBehaviour button in buttons) {
 			GameObject go = button.gameObject;
@@ -72,20 +72,22 @@ public class ButtonsTests : Scene {
 
 	[Fact]
 	public void LapButtons_ChangeTheCountAndFollowEachOther () {
-		PlayerPrefs.SetFloat ("Lap count", 1);
+		// A count stored earlier shows from the start.
+		PlayerPrefs.SetFloat ("Lap count", 2);
 		MouseClickAddLapsUp plus = Button<MouseClickAddLapsUp> ();
 		MouseClickAddLapsDown minus = Button<MouseClickAddLapsDown> ();
+		Assert.Equal (new[] { "2", "2" }, new[] { plus.lapnumber.text, minus.lapnumber.text });
 		minus.lapnumber = plus.lapnumber;
 		plus.gameObject.SendMessage ("Update");
 		plus.gameObject.SendMessage ("OnMouseUp");
 		plus.gameObject.SendMessage ("OnMouseUp");
-		Assert.Equal (3, PlayerPrefs.GetFloat ("Lap count"));
+		Assert.Equal (4, PlayerPrefs.GetFloat ("Lap count"));
 		minus.gameObject.SendMessage ("Update");
 		minus.gameObject.SendMessage ("OnMouseUp");
-		Assert.Equal (2, PlayerPrefs.GetFloat ("Lap count"));
-		Assert.Equal ("2", plus.lapnumber.text);
+		Assert.Equal (3, PlayerPrefs.GetFloat ("Lap count"));
+		Assert.Equal ("3", plus.lapnumber.text);
 		plus.gameObject.SendMessage ("Update");
-		Assert.Equal (2, plus.lapcount);
+		Assert.Equal (3, plus.lapcount);
 	}
 
 	[Fact]
@@ -130,8 +132,10 @@ public class ButtonsTests : Scene {
 	public void SceneButtons_StoreLapsAndLoadLevels () {
 		MouseOverRace race = Button<MouseOverRace> ();
 		Assert.Equal (1, PlayerPrefs.GetFloat ("Lap count"));
+		// The count the lap buttons chose goes to the race.
+		Button<MouseClickAddLapsUp> ().gameObject.SendMessage ("OnMouseUp");
 		race.gameObject.SendMessage ("OnMouseUp");
-		Assert.Equal (10, PlayerPrefs.GetFloat ("Lap count"));
+		Assert.Equal (2, PlayerPrefs.GetFloat ("Lap count"));
 		Assert.Equal ("Keimola_with_AI", Application.loadedLevelName);
 		MouseOverPractisePlay play = Button<MouseOverPractisePlay> ();
 		Assert.Equal (5, PlayerPrefs.GetFloat ("Lap count"));

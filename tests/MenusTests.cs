@@ -105,6 +105,10 @@ public class MenusTests : Scene, System.IDisposable {
 		File.WriteAllText (assets + "/GameData/Profiles/Second.xml", "<profile><name>Ann</name><nick>Ace</nick><nationality>Sweden</nationality><wins>7</wins><racesdone>9</racesdone><lapsdone>60</lapsdone></profile>");
 		StartMenu ();
 		Press (go, "PROFILEBUTTON");
+		// Load before any choice reloads the profile shown at start.
+		string first = menus.plrName;
+		Press (go, "LOADBUTTON");
+		Assert.Equal (first, menus.plrName);
 		Rect cell = Show (go).Find (c => c.kind == "SelectionGrid" && c.text == "Second").rect;
 		Assert.Equal (2, GUI.shown.FindAll (c => c.kind == "SelectionGrid").Count);
 		Click (go, cell.x + 1, cell.y + 1);

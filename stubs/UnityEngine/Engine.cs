@@ -28,6 +28,7 @@ namespace UnityEngine {
 
 		public static int GetInt (string key) { return Get (key, 0); }
 		public static float GetFloat (string key) { return Get (key, 0f); }
+		public static float GetFloat (string key, float defaultValue) { return Get (key, defaultValue); }
 		public static string GetString (string key) { return Get (key, ""); }
 
 		public static void DeleteAll () {
